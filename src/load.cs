@@ -1,0 +1,23 @@
+using UnityEngine;
+
+[System.Serializable]
+public class load : MonoBehaviour
+{
+    public load()
+    {
+    }
+
+    public virtual void Awake()
+    {
+        // Needs a Renderer here; hides drawing only, object stays active.
+        GetComponent<Renderer>().enabled = false;
+    }
+
+    public virtual void Update()
+    {
+    }
+
+    public virtual void Main()
+    {
+    }
+}
