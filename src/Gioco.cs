@@ -63,6 +63,8 @@ public class Gioco : MonoBehaviour
         {
             stato = 3;
             aposto = 0;
+            verso_animale.transform.position = posizione_verso;
+            StartCoroutine(attendi());
         }
 
         // Each piece is placed at a random x in -55..55 and z in -30..30, one unit above its
@@ -105,11 +107,6 @@ public class Gioco : MonoBehaviour
                 selezionato = false;
             }
         }
-
-        // While state stays 3 this starts a new coroutine every frame; each waits one second and
-        // then sets state 0.
-        if (stato == 3)
-            StartCoroutine(attendi());
     }
 
     public virtual IEnumerator attendi()
