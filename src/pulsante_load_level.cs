@@ -29,7 +29,7 @@ public class pulsante_load_level : MonoBehaviour
 
                     // The Load renderer is enabled before the scene change so the loading image
                     // shows during the load.
-                    if(Input.GetTouch(0).phase == TouchPhase.Ended)
+                    if(Input.GetTouch(0).phase == TouchPhase.Ended && !Muovi_Menu.spostamento)
                     {
                         GameObject.Find("Load").renderer.enabled = true;
 
