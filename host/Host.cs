@@ -177,7 +177,8 @@ public static class Host
     private static void Tasto(GameObject pannello, string nome, float x, float z, Type script)
     {
         var tasto = Pulsante(nome, V(x, 11, z), V(8, 1, 8));
-        script.GetField("testodifondo")?.SetValue(tasto.AddComponent(script), Immagine("testo_" + nome));
+        var parte = tasto.AddComponent(script);
+        script.GetField("testodifondo")?.SetValue(parte, Immagine("testo_" + nome));
         tasto.transform.parent = pannello.transform;
     }
 

@@ -43,4 +43,45 @@ public class MenuTest
         Assert.Equal(2, Application.loadedLevel);
         Assert.False(GameObject.Find("Load").renderer.enabled);
     }
+
+    [Fact]
+    public void IlPulsanteMusicaSpegneERiaccende()
+    {
+        Partita.Lancia();
+        var musica = GameObject.Find("Musica");
+        Assert.False(musica.renderer.enabled);
+        Partita.Esegui("wait 0.1");
+        Assert.True(musica.renderer.enabled);
+
+        Partita.Tocca("Musica");
+        Assert.False(musica.audio.isPlaying);
+        Assert.Equal("musica_off", musica.renderer.material.mainTexture.name);
+        Partita.Tocca("Musica");
+        Assert.True(musica.audio.isPlaying);
+        Assert.Equal("musica_on", musica.renderer.material.mainTexture.name);
+        Assert.EndsWith("pause Musica\nsound Musica\n", Partita.Stampato);
+    }
+
+    [Fact]
+    public void IlPannelloFacebookEntraEDopo12SecondiEsce()
+    {
+        Partita.Avvia();
+        var facebook = GameObject.Find("FacebookPAN").transform;
+        Partita.Tocca("Facebook");
+        Assert.Equal(0, facebook.position.x);
+        Partita.Esegui("wait 11.5");
+        Assert.Equal(0, facebook.position.x);
+        Partita.Esegui("wait 1");
+        Assert.Equal(500, facebook.position.x);
+        Assert.Contains("animation FacebookPAN fb_entra\nanimation FacebookPAN fb_esci\n", Partita.Stampato);
+    }
+
+    [Fact]
+    public void AltriGiochiApreIlSuoIndirizzo()
+    {
+        Partita.Avvia();
+        Partita.Tocca("AltriGiochi");
+
+        Assert.Contains("open http://www.kidsgames.example/games\n", Partita.Stampato);
+    }
 }

@@ -12,8 +12,8 @@ public static class Partita
 
     public static string Stampato => stampato.ToString();
 
-    // Clears what the last game left, as a new process would, then loads scene 0 and the menu.
-    public static void Avvia(int larghezza = 1024, int altezza = 768)
+    // Clears what the last game left, as a new process would, then loads scene 0.
+    public static void Lancia(int larghezza = 1024, int altezza = 768)
     {
         GameObject.live.Clear();
         Application.levels.Clear();
@@ -26,6 +26,12 @@ public static class Partita
         stampato = new StringWriter();
         Console.SetOut(stampato);
         Host.Avvia(larghezza, altezza);
+    }
+
+    // Launches and runs on into the menu.
+    public static void Avvia(int larghezza = 1024, int altezza = 768)
+    {
+        Lancia(larghezza, altezza);
         Esegui("wait 0.1");
     }
 
