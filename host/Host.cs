@@ -87,10 +87,16 @@ public static class Host
             Input.touches.Add(new Touch { phase = TouchPhase.Stationary, position = dove });
     }
 
+    // Where a world point shows on the screen, as "X Y".
+    public static string Schermo(Vector3 mondo)
+    {
+        var schermo = Camera.main.WorldToScreenPoint(mondo);
+        return $"{Math.Round(schermo.x)} {Math.Round(schermo.y)}";
+    }
+
     private static string Descrivi(GameObject g)
     {
-        var schermo = Camera.main.WorldToScreenPoint(g.transform.position);
-        var testo = $"{g.name} screen {Math.Round(schermo.x)} {Math.Round(schermo.y)} position {g.transform.position} scale {g.transform.localScale}";
+        var testo = $"{g.name} screen {Schermo(g.transform.position)} position {g.transform.position} scale {g.transform.localScale}";
         var r = g.renderer;
         if (r != null)
             testo += $" {(r.enabled ? "shown" : "hidden")} alpha {r.material.color.a} texture {r.material.mainTexture?.name}";

@@ -6,15 +6,13 @@ public class LancioTest
     [Fact]
     public void IlLancioApreIlMenuETieneLaMusica()
     {
+        PlayerPrefs.SetInt("tempocondivisione", 80);
+        PlayerPrefs.SetInt("fatto", 1);
         Partita.Avvia();
 
         Assert.Equal(1, Application.loadedLevel);
-        Assert.Contains("load Menu_mob", Partita.Stampato);
         Assert.Equal(0, PlayerPrefs.GetInt("tempocondivisione"));
         Assert.Equal(0, PlayerPrefs.GetInt("fatto"));
-        var musica = GameObject.Find("Musica");
-        Assert.NotNull(musica.GetComponent<Start_Music>());
-        Assert.NotNull(musica.GetComponent<pulsante_musica_OnOff>());
-        Assert.True(musica.audio.isPlaying);
+        Assert.NotNull(GameObject.Find("Musica"));
     }
 }

@@ -12,12 +12,12 @@ public static class Partita
 
     public static string Stampato => stampato.ToString();
 
-    // Clears what the last game left, as a new process would, then loads scene 0.
+    // Clears what the last game left in memory, as a new process would (saved settings stay), then
+    // loads scene 0.
     public static void Lancia(int larghezza = 1024, int altezza = 768)
     {
         GameObject.live.Clear();
         Application.levels.Clear();
-        PlayerPrefs.DeleteAll();
         Input.touches.Clear();
         Time.time = 0;
         Gioco.selezionato = false;
@@ -41,12 +41,7 @@ public static class Partita
             Host.Esegui(riga);
     }
 
-    // Where a world point shows on the screen, as "X Y".
-    public static string Punto(Vector3 mondo)
-    {
-        var schermo = Camera.main.WorldToScreenPoint(mondo);
-        return $"{Math.Round(schermo.x)} {Math.Round(schermo.y)}";
-    }
+    public static string Punto(Vector3 mondo) => Host.Schermo(mondo);
 
     public static string Punto(string oggetto) => Punto(GameObject.Find(oggetto).transform.position);
 

@@ -88,7 +88,7 @@ namespace UnityEngine
             return new Vector3(Screen.width / 2f + (p.x - c.x) / unita, Screen.height / 2f + (p.z - c.z) / unita, c.y - p.y);
         }
 
-        public Ray ScreenPointToRay(Vector3 p) => new Ray(ScreenToWorldPoint(new Vector3(p.x, p.y, 0)), new Vector3(0, -1, 0));
+        public Ray ScreenPointToRay(Vector3 p) => new Ray { origin = ScreenToWorldPoint(new Vector3(p.x, p.y, 0)) };
     }
 
     public struct RaycastHit
@@ -98,8 +98,7 @@ namespace UnityEngine
 
     public static class Physics
     {
-        // The nearest box below the ray's origin within the distance; rays come from the camera, so
-        // they fall along -y and meet a box's top face.
+        // The nearest box below the ray's origin within the distance, met at its top face.
         public static bool Raycast(Ray ray, out RaycastHit hit, float distance)
         {
             var o = ray.origin;

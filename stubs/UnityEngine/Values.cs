@@ -57,18 +57,13 @@ namespace UnityEngine
         }
     }
 
+    // Rays come from the camera and fall along -y, so only their origin is kept.
     public struct Ray
     {
-        public Vector3 origin, direction;
-
-        public Ray(Vector3 origin, Vector3 direction)
-        {
-            this.origin = origin;
-            this.direction = direction;
-        }
+        public Vector3 origin;
     }
 
-    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+    public enum TouchPhase { Began, Moved, Stationary, Ended }
 
     public struct Touch
     {
@@ -103,7 +98,7 @@ namespace UnityEngine
         // A fixed seed, so that a run with the same input plays the same.
         private static readonly System.Random generatore = new System.Random(1);
 
-        // As in the engine, max is left out; with min above max the range is (max, min].
+        // max is left out; with min above max the two change places, so the range is (max, min].
         public static int Range(int min, int max) => min <= max ? generatore.Next(min, max) : generatore.Next(max + 1, min + 1);
     }
 
@@ -113,6 +108,5 @@ namespace UnityEngine
 
         public static void SetInt(string key, int value) => valori[key] = value;
         public static int GetInt(string key) => valori.GetValueOrDefault(key);
-        public static void DeleteAll() => valori.Clear();
     }
 }
