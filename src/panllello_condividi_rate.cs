@@ -16,7 +16,7 @@ public class panllello_condividi_rate : MonoBehaviour
     }
 
     /// <summary>
-    /// The button must stay held for over 3 seconds before the store page opens. Each frame it is
+    /// The button must stay held for over 3 seconds before the store page opens, once a hold. Each frame it is
     /// held resets the panel's 20-second auto-close timer.
     /// </summary>
     public virtual void Update()
@@ -35,7 +35,7 @@ public class panllello_condividi_rate : MonoBehaviour
                     pannello_condividi.timerpannello = 0;
                     timer += Time.deltaTime;
                     
-                    if (timer > 3)
+                    if (timer > 3 && timer - Time.deltaTime <= 3)
                     {
                         Application.OpenURL("market://details?id=com.example.kidspuzzle");
 

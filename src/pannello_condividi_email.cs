@@ -17,7 +17,7 @@ public class pannello_condividi_email : MonoBehaviour
 
     public virtual void Update()
     {
-        // A hold of over 3 seconds on this button opens a mail draft and marks sharing done.
+        // A hold of over 3 seconds on this button opens one mail draft and marks sharing done.
         // Holding also keeps the panel from auto-closing.
         if(Input.GetMouseButton(0))
         {
@@ -33,7 +33,7 @@ public class pannello_condividi_email : MonoBehaviour
 					pannello_condividi.timerpannello = 0;
                     timer += Time.deltaTime;
 
-                    if(timer > 3)
+                    if(timer > 3 && timer - Time.deltaTime <= 3)
                     {
                         // The subject and body are URL-encoded, with %20 for spaces.
                         Application.OpenURL("mailto:?subject=Dinopuzzle%20kids%20puzzle%20game&body=I%20like%20it.%20Download%20from%20http://www.kidsgames.example/games/dinopuzzle");

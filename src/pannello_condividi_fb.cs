@@ -17,7 +17,7 @@ public class pannello_condividi_fb : MonoBehaviour
 
     public virtual void Update()
     {
-        // A hold of over 3 seconds opens the page and moves the panel to state 4. Each frame it is
+        // A hold of over 3 seconds opens the page once and moves the panel to state 4. Each frame it is
         // held resets the auto-close timer.
         if(Input.GetMouseButton(0))
         {
@@ -33,7 +33,7 @@ public class pannello_condividi_fb : MonoBehaviour
 					pannello_condividi.timerpannello = 0;
                     timer += Time.deltaTime;
 
-                    if(timer > 3)
+                    if(timer > 3 && timer - Time.deltaTime <= 3)
                     {
                         Application.OpenURL("http://www.facebook.com/examplekidsgames");
 

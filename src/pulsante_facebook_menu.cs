@@ -7,13 +7,13 @@ public class pulsante_facebook_menu : MonoBehaviour
 {
     public virtual void Update()
     {
-        if(Input.touchCount > 0)
+        if(Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Began)
         {
             Ray ray = Camera.main.ScreenPointToRay(Input.GetTouch(0).position);
             RaycastHit hit = new RaycastHit();
 
-            // Taps count only while FacebookPAN is away from x 0. The panel plays its exit
-            // animation 12 seconds after it enters.
+            // A touch counts as it begins, and only while FacebookPAN is away from x 0. The panel
+            // plays its exit animation 12 seconds after it enters.
             if(GameObject.Find("FacebookPAN").transform.position.x != 0)
             {
                 if(Physics.Raycast(ray,out hit,500))

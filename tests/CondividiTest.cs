@@ -42,7 +42,7 @@ public class CondividiTest
         Assert.Contains("load Cammello", Partita.Stampato);
     }
 
-    // Each hold button shows its hint and keeps the panel in; only a hold of over 3 seconds acts.
+    // Each hold button shows its hint and keeps the panel in; only a hold of over 3 seconds acts, once.
     [Theory]
     [InlineData("Email", "open mailto:?subject=")]
     [InlineData("Fb", "open http://www.facebook.com/")]
@@ -58,9 +58,9 @@ public class CondividiTest
         Assert.DoesNotContain("open", Partita.Stampato);
         Assert.Equal(0, PlayerPrefs.GetInt("fatto"));
 
-        Partita.Esegui("wait 1.2", "up", "wait 0.1");
+        Partita.Esegui("wait 3", "up", "wait 0.1");
         if (pagina != null)
-            Assert.Contains(pagina, Partita.Stampato);
+            Assert.Single(Partita.Stampato.Split('\n'), riga => riga.StartsWith(pagina));
         Assert.Equal("sfondo_grazie", Testo);
         Assert.Equal(1, PlayerPrefs.GetInt("fatto"));
     }
