@@ -16,8 +16,8 @@ public class panllello_condividi_rate : MonoBehaviour
     }
 
     /// <summary>
-    /// The button must stay held for over 3 seconds before the store page opens, once a hold. Each frame it is
-    /// held resets the panel's 20-second auto-close timer.
+    /// The button must stay held for over 3 seconds before the store page opens, once a hold.
+    /// Each frame it is held resets the panel's 20-second auto-close timer.
     /// </summary>
     public virtual void Update()
     {

@@ -17,8 +17,8 @@ public class pannello_condividi_fb : MonoBehaviour
 
     public virtual void Update()
     {
-        // A hold of over 3 seconds opens the page once and moves the panel to state 4. Each frame it is
-        // held resets the auto-close timer.
+        // A hold of over 3 seconds opens the page once and moves the panel to state 4. Each frame
+        // it is held resets the auto-close timer.
         if(Input.GetMouseButton(0))
         {
             Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
