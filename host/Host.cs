@@ -173,7 +173,7 @@ public static class Host
         Tasto(condividi, "Indietro", -32, 22, typeof(pannello_condividi_back));
         Tasto(condividi, "Email", -20, 0, typeof(pannello_condividi_email));
         Tasto(condividi, "Fb", 0, 0, typeof(pannello_condividi_fb));
-        Tasto(condividi, "Vota", 20, 0, typeof(panllello_condividi_rate));
+        Tasto(condividi, "Vota", 20, 0, typeof(pannello_condividi_rate));
         Tasto(condividi, "Supporto", -10, -18, typeof(pannello_condividi_support));
         Tasto(condividi, "No", 10, -18, typeof(pannello_condividi_no));
         condividi.transform.position = V(1000, 10, 0);

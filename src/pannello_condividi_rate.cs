@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 
 [Serializable]
-public class panllello_condividi_rate : MonoBehaviour
+public class pannello_condividi_rate : MonoBehaviour
 {
     public Texture2D testodifondo;
 
