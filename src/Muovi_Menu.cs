@@ -49,18 +49,16 @@ public class Muovi_Menu : MonoBehaviour
         // The menu x is kept inside 6..408.
         if (transform.position.x < 6)
         {
-            int _x = 6;
-            Vector3 _temp = transform.position;
-            _temp.x = _x;
-            transform.position = _temp;
+            Vector3 posizione = transform.position;
+            posizione.x = 6;
+            transform.position = posizione;
         }
 
         if (transform.position.x > 408)
         {
-            int _x = 408;
-            Vector3 _temp = transform.position;
-            _temp.x = _x;
-            transform.position = _temp;
+            Vector3 posizione = transform.position;
+            posizione.x = 408;
+            transform.position = posizione;
         }
 
         // Other scripts can read spostamento to tell a scroll apart from a tap while a finger is

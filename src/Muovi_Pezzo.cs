@@ -41,10 +41,9 @@ public class Muovi_Pezzo : MonoBehaviour
             {
                 if (Gioco.colpito == object_name)
                 {
-                    int _a = 1;
-                    Color _temp = renderer.material.color;
-                    _temp.a = _a;
-                    renderer.material.color = _temp;
+                    Color colore = renderer.material.color;
+                    colore.a = 1;
+                    renderer.material.color = colore;
 
                     // The piece follows the pointer on x and z and keeps its solved height.
                     transform.position = new Vector3(Gioco.mousePointerWorldPos.x, posizione.y, Gioco.mousePointerWorldPos.z);
@@ -65,18 +64,16 @@ public class Muovi_Pezzo : MonoBehaviour
                 }
                 else
                 {
-                    int _a = 0;
-                    Color _temp = renderer.material.color;
-                    _temp.a = _a;
-                    renderer.material.color = _temp;
+                    Color colore = renderer.material.color;
+                    colore.a = 0;
+                    renderer.material.color = colore;
                 }
             }
             else
             {
-                int _a = 1;
-                Color _temp = renderer.material.color;
-                _temp.a = _a;
-                renderer.material.color = _temp;
+                Color colore = renderer.material.color;
+                colore.a = 1;
+                renderer.material.color = colore;
             }
         }
         else
@@ -84,10 +81,9 @@ public class Muovi_Pezzo : MonoBehaviour
             // Placed pieces, and all pieces outside play, sit one unit below the solved height.
             transform.position = new Vector3(posizione.x, posizione.y - 1, posizione.z);
 
-            int _a = 1;
-            Color _temp = renderer.material.color;
-            _temp.a = _a;
-            renderer.material.color = _temp;
+            Color colore = renderer.material.color;
+            colore.a = 1;
+            renderer.material.color = colore;
         }
 
         // Clearing ok when the round completes lets the next round drag every piece again.
