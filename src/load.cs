@@ -3,10 +3,6 @@ using UnityEngine;
 [System.Serializable]
 public class load : MonoBehaviour
 {
-    public load()
-    {
-    }
-
     public virtual void Awake()
     {
         // Needs a Renderer here; hides drawing only, object stays active.
@@ -14,10 +10,6 @@ public class load : MonoBehaviour
     }
 
     public virtual void Update()
-    {
-    }
-
-    public virtual void Main()
     {
     }
 }
